@@ -1,4 +1,4 @@
-// The example host: does the engine's part, loading the gameplay scene and passing on typed commands.
+// The example host: does the engine's part for the gameplay scene.
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: only the members the scripts call, and the player loop that runs their frames.
+// Stand-in for the Unity engine: the members the scripts call, and a player loop.
 using System;
 using System.Collections;
 using System.Collections.Generic;

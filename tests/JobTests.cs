@@ -73,13 +73,17 @@ public class JobTests {
 		Assert.Equal(("Jump",1f,false,false,false),Jetpack());
 	}
 
-	[Fact] public void MagnetEndsAfterPowerDuration()
+	[Fact] public void MagnetLastsPowerDurationFromTheLastPickup()
 	{
 		object Magnet()=>(player.playerFBX.animation.playing,player.magnetObject.activeSelf,PowerUpGenerator.instance.isPowerOnScreen);
 		PowerUpGenerator.instance.isPowerOnScreen=true;
 		power.EnableMagnet();
 		Assert.Equal(("RunMagnet",true,true),Magnet());
-		Run(7);
+		Run(5);
+		power.EnableMagnet();
+		Run(6.9f);
+		Assert.True(power.isMagnetEnabled);
+		Run(0.1f);
 		Assert.Equal(("Run",false,false),Magnet());
 	}
 
