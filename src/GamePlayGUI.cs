@@ -104,7 +104,7 @@ public class GamePlayGUI : MonoBehaviour {
 		// Score is distance along z minus 2, cut to a whole number, e.g. z = 152.7 gives 150.
 		// Before the player passes z = 3 the value is 0 or below, and the next line clamps it to
 		// 0.
-		score=(int)((PlayerScript.instance.transform.position.z-2));
+		score=(int)(PlayerScript.instance.transform.position.z-2);
 
 		score=Mathf.Max(0,score);
 		
