@@ -114,7 +114,7 @@ public class GamePlayGUI : MonoBehaviour {
 	internal void OnGameStart()
 	{
 		scoreText.gameObject.SetActive(true);
-		tapToStart.gameObject.SetActive(false);
+		tapToStart.SetActive(false);
 		GameObject.Find("PANDA1").GetComponent<Transform>().localPosition=new Vector3(0,-0.59f,0);
 	}
 

@@ -37,7 +37,6 @@ namespace UnityEngine {
 		public T GetComponent<T>()=>parts.OfType<T>().FirstOrDefault();
 		public T AddComponent<T>() where T:Component,new(){var c=new T{gameObject=this}; parts.Add(c); c.Call("Awake"); return c;}
 		public void SetActive(bool value)=>activeSelf=value;
-		public GameObject gameObject=>this;
 		public Transform transform=>GetComponent<Transform>();
 		public Animation animation=>GetComponent<Animation>();
 	}
