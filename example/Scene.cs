@@ -13,7 +13,6 @@ public static class Scene {
 	{
 		GameObject.all.Clear();
 		Application.asked=null;
-		Time.timeScale=1;
 		Add<Animator>("PANDA1"); Add<AudioSource>("Main Camera"); Add<AudioSource>("Game Over Sound");
 		Add<AudioSource>("Button Tap Sound"); Add<Light>("Directional light"); Add<Animator>("Prisoner");
 		Add<GoogleAnalyticsV4>("GAv4"); Add<AndroidGoogleAdsExample>("_Controller");

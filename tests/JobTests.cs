@@ -143,8 +143,9 @@ public class JobTests {
 		Game.bestScore=5;
 		var tap=Get<AudioSource>("Button Tap Sound");
 		GameManager.instance.StartGame();
+		Time.timeScale=0;
 		Scene.Do("restart");
-		Assert.True(tap.isPlaying && Game.gameState==Game.GameState.Start && !gui.scoreText.gameObject.activeSelf && Game.bestScore==5);
+		Assert.True(tap.isPlaying && Game.gameState==Game.GameState.Start && !gui.scoreText.gameObject.activeSelf && Game.bestScore==5 && Time.timeScale==1);
 	}
 
 	[Fact] public void MainMenuIsAskedFor()
